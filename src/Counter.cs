@@ -1,0 +1,47 @@
+using UnityEngine;
+using System.Collections;
+
+public class Counter : MonoBehaviour
+{
+	public GUIText CountText;
+	public string Zero = "000000";
+	public static float second;
+	public static float bTime;
+
+	void OnLevelWasLoaded()
+	{
+		CountText.transform.position = new Vector3(0.03f, 0.03f, 3);
+		CountText.GetComponent<GUIText>().fontSize = 36;
+		CountText.GetComponent<GUIText>().anchor = TextAnchor.LowerLeft;
+	}
+
+	IEnumerator Start()
+	{
+		yield return new WaitForSeconds(2);
+		CountText.GetComponent<GUIText>().fontSize = 36;
+		Zero = "000000";
+	}
+
+	void Update()
+	{
+		// Score is real time since bTime, so it keeps running while timeScale is 0.
+		second = Time.realtimeSinceStartup - bTime;
+		// Hundredths of a second, e.g. 12.345 s gives 1234.
+		float n = Mathf.Floor(second * 100);
+		CountText.text = Zero + n;
+		// Shrinks the padding as digits grow; the padding takes effect on the next frame.
+		if (n > 9) Zero = "00000";
+		if (n > 99) Zero = "0000";
+		if (n > 999) Zero = "000";
+		if (n > 9999) Zero = "00";
+		if (n > 99999) Zero = "0";
+		if (n > 999999) Zero = "";
+		// Ball outside radius 5: move the score to screen centre for the game-over view.
+		if (BallControl.circle > 25)
+		{
+			CountText.GetComponent<GUIText>().anchor = TextAnchor.MiddleCenter;
+			CountText.transform.position = new Vector3(0.5f, 0.5f, 3);
+			CountText.GetComponent<GUIText>().fontSize = 30;
+		}
+	}
+}

@@ -28,14 +28,14 @@ public class Counter : MonoBehaviour
 		second = Time.realtimeSinceStartup - bTime;
 		// Hundredths of a second, e.g. 12.345 s gives 1234.
 		float n = Mathf.Floor(second * 100);
-		CountText.text = Zero + n;
-		// Shrinks the padding as digits grow; the padding takes effect on the next frame.
+		// Shrinks the padding as digits grow.
 		if (n > 9) Zero = "00000";
 		if (n > 99) Zero = "0000";
 		if (n > 999) Zero = "000";
 		if (n > 9999) Zero = "00";
 		if (n > 99999) Zero = "0";
 		if (n > 999999) Zero = "";
+		CountText.text = Zero + n;
 		// Ball outside radius 5: move the score to screen centre for the game-over view.
 		if (BallControl.circle > 25)
 		{

@@ -17,8 +17,8 @@ public class OnDeath : MonoBehaviour
 			GetComponent<GUITexture>().enabled = true;
 			// Freezes physics and coroutine waits; the realtime score keeps counting.
 			Time.timeScale = 0;
-			// Stores elapsed seconds, not a timestamp, as the new timer base.
-			Counter.bTime = Counter.second;
+			// Stores this frame's time as the new timer base, so the score starts again from zero.
+			Counter.bTime = Time.realtimeSinceStartup;
 		}
 	}
 }

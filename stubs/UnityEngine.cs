@@ -96,7 +96,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
-		public float angle;
+		float angle;
 
 		public void Translate(Vector3 v)
 		{

@@ -24,8 +24,8 @@ public class Counter : MonoBehaviour
 
 	void Update()
 	{
-		// Score is real time since bTime, so it keeps running while timeScale is 0.
-		second = Time.realtimeSinceStartup - bTime;
+		// Score is game time since bTime, so it stops while timeScale is 0.
+		second = Time.time - bTime;
 		// Hundredths of a second, e.g. 12.345 s gives 1234.
 		float n = Mathf.Floor(second * 100);
 		// Shrinks the padding as digits grow.

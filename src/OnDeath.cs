@@ -5,6 +5,8 @@ public class OnDeath : MonoBehaviour
 	void OnLevelWasLoaded()
 	{
 		GetComponent<GUITexture>().enabled = false;
+		// Stores the load's time as the timer base, so each game's score starts from zero.
+		Counter.bTime = Time.time;
 	}
 	void Start()
 	{
@@ -15,10 +17,8 @@ public class OnDeath : MonoBehaviour
 		if (BallControl.circle > 25)
 		{
 			GetComponent<GUITexture>().enabled = true;
-			// Freezes physics and coroutine waits; the realtime score keeps counting.
+			// Freezes physics, coroutine waits and the score.
 			Time.timeScale = 0;
-			// Stores this frame's time as the new timer base, so the score starts again from zero.
-			Counter.bTime = Time.realtimeSinceStartup;
 		}
 	}
 }

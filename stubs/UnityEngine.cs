@@ -38,6 +38,7 @@ namespace UnityEngine
 	{
 		public static float realtimeSinceStartup, deltaTime, timeScale = 1;
 		internal static double scaled;
+		public static float time => (float)scaled;
 	}
 
 	public static class Input

@@ -101,7 +101,6 @@ public class JobTests
 	{
 		Load("Play");
 		var text = GameObject.Find("Score").GetComponent<GUIText>();
-		Counter.bTime = Time.realtimeSinceStartup;
 		Assert.Equal(TextAnchor.LowerLeft, text.anchor);
 		for (int frame = 1; frame <= 135; frame++)
 		{
@@ -128,8 +127,9 @@ public class JobTests
 		var ball = Load("Play").transform;
 		Do("run 2.5", "click PAUSE");
 		float y = ball.position.y;
+		string score = Text("Score");
 		Do("run 0.5");
-		Assert.True(Time.timeScale == 0 && ball.position.y == y && Text("PAUSE") == "RESUME");
+		Assert.True(Time.timeScale == 0 && ball.position.y == y && Text("PAUSE") == "RESUME" && Text("Score") == score);
 		Do("click PAUSE", "run 0.1");
 		Assert.True(Time.timeScale == 1 && ball.position.y < y && Text("PAUSE") == "PAUSE");
 	}
@@ -137,8 +137,10 @@ public class JobTests
 	[Fact]
 	public void RestartPlaysAfreshFromZero()
 	{
-		Load("Play");
-		Do("run 4", "click RESTART", "run 1");
+		Load("FirstLook");
+		Do("run 2", "click PLAY", "run 4");
+		Assert.InRange(int.Parse(Text("Score")), 280, 300);
+		Do("click RESTART", "run 1");
 		Assert.InRange(int.Parse(Text("Score")), 98, 102);
 		Do("run 1.1");
 		Assert.True(GameObject.Find("Ball").GetComponent<Rigidbody2D>().velocity.y < -4 && Time.timeScale == 1);

@@ -52,7 +52,7 @@ public class g : MonoBehaviour
 		{
 			rend.enabled = true;
 			Enter.rigidbody.AddForce(contact.normal * force * -1);
-			backup = state;
+			if (state != 3) backup = state;
 			state = 3;
 			// Hides FaceControl and turns off its collider for 1.5 s, then restores them.
 			FaceControl.rend.enabled = false;

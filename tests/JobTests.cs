@@ -94,6 +94,11 @@ public class JobTests
 			if (frame == 80) Assert.True(!Shown("g") && Shown("Face") && face.enabled);
 		}
 		Assert.True(least < 1 && most > 3.5 * 3.5);
+		Load("Play");
+		Do("run 0.1");
+		Touch("g", 1.05f);
+		Do("run 1.6");
+		Assert.NotEqual(3, GameObject.Find("g").GetComponent<g>().state);
 	}
 
 	[Fact]

@@ -36,7 +36,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float realtimeSinceStartup, deltaTime, timeScale = 1;
+		public static float deltaTime, timeScale = 1;
 		internal static double scaled;
 		public static float time => (float)scaled;
 	}
@@ -195,7 +195,6 @@ namespace UnityEngine
 
 		public static void Frame(float length)
 		{
-			Time.realtimeSinceStartup += length;
 			Time.deltaTime = length * Time.timeScale;
 			Time.scaled += Time.deltaTime;
 			var scripts = objects.ToList();

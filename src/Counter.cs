@@ -11,14 +11,14 @@ public class Counter : MonoBehaviour
 	void OnLevelWasLoaded()
 	{
 		CountText.transform.position = new Vector3(0.03f, 0.03f, 3);
-		CountText.GetComponent<GUIText>().fontSize = 36;
-		CountText.GetComponent<GUIText>().anchor = TextAnchor.LowerLeft;
+		CountText.fontSize = 36;
+		CountText.anchor = TextAnchor.LowerLeft;
 	}
 
 	IEnumerator Start()
 	{
 		yield return new WaitForSeconds(2);
-		CountText.GetComponent<GUIText>().fontSize = 36;
+		CountText.fontSize = 36;
 		Zero = "000000";
 	}
 
@@ -39,9 +39,9 @@ public class Counter : MonoBehaviour
 		// Ball outside radius 5: move the score to screen centre for the game-over view.
 		if (BallControl.circle > 25)
 		{
-			CountText.GetComponent<GUIText>().anchor = TextAnchor.MiddleCenter;
+			CountText.anchor = TextAnchor.MiddleCenter;
 			CountText.transform.position = new Vector3(0.5f, 0.5f, 3);
-			CountText.GetComponent<GUIText>().fontSize = 30;
+			CountText.fontSize = 30;
 		}
 	}
 }

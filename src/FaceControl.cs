@@ -29,10 +29,10 @@ public class FaceControl : MonoBehaviour
 		transform.RotateAround(Vector3.zero, Vector3.forward, push * Time.deltaTime);
 	}
 
-	void OnCollisionEnter2D(Collision2D Enter)
+	void OnCollisionEnter2D(Collision2D collision)
 	{
-		ContactPoint2D contact = Enter.contacts[0];
+		ContactPoint2D contact = collision.contacts[0];
 		// Pushes the ball against the contact normal, away from this object.
-		if (Enter.gameObject.tag == "Ball") Enter.rigidbody.AddForce(contact.normal * force * -1);
+		if (collision.gameObject.tag == "Ball") collision.rigidbody.AddForce(contact.normal * force * -1);
 	}
 }

@@ -19,14 +19,14 @@ public class PlayerControler : MonoBehaviour
 		transform.RotateAround(Vector3.zero, Vector3.forward, hor * push * Time.deltaTime);
 	}
 
-	void OnCollisionEnter2D(Collision2D Enter)
+	void OnCollisionEnter2D(Collision2D collision)
 	{
-		ContactPoint2D contact = Enter.contacts[0];
-		if (Enter.gameObject.tag == "Ball")
+		ContactPoint2D contact = collision.contacts[0];
+		if (collision.gameObject.tag == "Ball")
 		{
 			// Requires an AudioSource on this object.
 			gameObject.GetComponent<AudioSource>().Play();
-			Enter.rigidbody.AddForce(contact.normal * force * -1);
+			collision.rigidbody.AddForce(contact.normal * force * -1);
 		}
 	}
 }

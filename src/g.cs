@@ -45,13 +45,13 @@ public class g : MonoBehaviour
 	/// <summary>
 	/// Runs as a coroutine so the 1.5 s wait does not block the frame.
 	/// </summary>
-	IEnumerator OnCollisionEnter2D(Collision2D Enter)
+	IEnumerator OnCollisionEnter2D(Collision2D collision)
 	{
-		ContactPoint2D contact = Enter.contacts[0];
-		if (Enter.gameObject.tag == "Ball")
+		ContactPoint2D contact = collision.contacts[0];
+		if (collision.gameObject.tag == "Ball")
 		{
 			rend.enabled = true;
-			Enter.rigidbody.AddForce(contact.normal * force * -1);
+			collision.rigidbody.AddForce(contact.normal * force * -1);
 			if (state != 3) backup = state;
 			state = 3;
 			// Hides FaceControl and turns off its collider for 1.5 s, then restores them.
